@@ -114,15 +114,10 @@ public class JobTests : SceneTest
 
         Scenes.Wreck(player, enemies[1]);
         Scenes.Wreck(player, enemies[2]);
-        Engine.RunSeconds(2.9f);
-        Assert.True(first.RCC_Cam.activeSelf);
-        Engine.RunSeconds(0.2f);
+        ShowsAfter(3, first.ActionCams[0]);
         Assert.False(first.RCC_Cam.activeSelf);
-        Assert.Equal(new[] { true, false, false }, first.ActionCams.Select(c => c.activeSelf));
-        Engine.RunSeconds(6.8f);
-        Assert.False(manager.levelCompletePanel.activeSelf);
-        Engine.RunSeconds(0.2f);
-        Assert.True(manager.levelCompletePanel.activeSelf);
+        Assert.False(first.ActionCams[1].activeSelf || first.ActionCams[2].activeSelf);
+        ShowsAfter(6.9f, manager.levelCompletePanel);
     }
 
     [Fact]
@@ -141,10 +136,7 @@ public class JobTests : SceneTest
         Send(player, "OnCollisionEnter", hit);
         Assert.True(player.destructModel.activeSelf && player.particleSystem.activeSelf);
         Assert.False(player.chasei.activeSelf);
-        Engine.RunSeconds(1.9f);
-        Assert.False(manager.levelFailedPanel.activeSelf);
-        Engine.RunSeconds(0.2f);
-        Assert.True(manager.levelFailedPanel.activeSelf);
+        ShowsAfter(2, manager.levelFailedPanel);
     }
 
     [Fact]
@@ -186,10 +178,7 @@ public class JobTests : SceneTest
         Engine.RunSeconds(3);
         Assert.False(manager.levelCompletePanel.activeSelf);
         Send(coins[1], "OnTriggerEnter", player);
-        Engine.RunSeconds(1.9f);
-        Assert.False(manager.levelCompletePanel.activeSelf);
-        Engine.RunSeconds(0.2f);
-        Assert.True(manager.levelCompletePanel.activeSelf);
+        ShowsAfter(2, manager.levelCompletePanel);
 
         manager.levelCompletePanel.SetActive(false);
         for (int i = 0; i < 9; i++) Send(coins[0], "OnTriggerEnter", player);
@@ -210,10 +199,7 @@ public class JobTests : SceneTest
         Send(finish, "OnTriggerEnter", Body("Player"));
         Assert.False(finish.RCC_Cam.activeSelf);
         Assert.Equal(new[] { false, false, true }, finish.ActionCams.Select(c => c.activeSelf));
-        Engine.RunSeconds(9.9f);
-        Assert.False(manager.levelCompletePanel.activeSelf);
-        Engine.RunSeconds(0.2f);
-        Assert.True(manager.levelCompletePanel.activeSelf);
+        ShowsAfter(10, manager.levelCompletePanel);
     }
 
     [Fact]
@@ -224,17 +210,11 @@ public class JobTests : SceneTest
         var load = Scenes.Add<levelObjects>("load");
         Engine.RunFrames(1);
         Send(water, "OnTriggerEnter", Body("Player"));
-        Engine.RunSeconds(0.9f);
-        Assert.False(manager.levelFailedPanel.activeSelf);
-        Engine.RunSeconds(0.2f);
-        Assert.True(manager.levelFailedPanel.activeSelf);
+        ShowsAfter(1, manager.levelFailedPanel);
 
         manager.levelFailedPanel.SetActive(false);
         Send(load, "OnCollisionEnter", new Collision(new GameObject("ground") { tag = "terrain" }));
-        Engine.RunSeconds(1.9f);
-        Assert.False(manager.levelFailedPanel.activeSelf);
-        Engine.RunSeconds(0.2f);
-        Assert.True(manager.levelFailedPanel.activeSelf);
+        ShowsAfter(2, manager.levelFailedPanel);
     }
 
     [Fact]

@@ -20,6 +20,15 @@ public abstract class SceneTest
 
     protected static GameObject Find(string name) => Engine.objects.SingleOrDefault(o => o.name == name);
 
+    /// <summary>Runs to just before the mark, where the object is still hidden, then just past it.</summary>
+    protected static void ShowsAfter(float seconds, GameObject shown)
+    {
+        Engine.RunSeconds(seconds - 0.1f);
+        Assert.False(shown.activeSelf);
+        Engine.RunSeconds(0.2f);
+        Assert.True(shown.activeSelf);
+    }
+
     protected static void Near(Vector3 expected, Vector3 actual)
     {
         Assert.Equal(expected.x, actual.x, 3);
