@@ -40,7 +40,7 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Scripts() =>
-            objects.ToList().Where(o => o.activeSelf).SelectMany(o => o.components.ToList())
+            objects.ToList().SelectMany(o => o.components.ToList())
                 .OfType<MonoBehaviour>().Where(s => !s.destroyed && s.gameObject.activeSelf);
 
         static void Frame()
