@@ -7,6 +7,7 @@ public class carHealth : MonoBehaviour {
     public GameObject destructModel;
     public GameObject particleSystem;
     public GameObject chasei;
+    private bool wrecked;
 
     /// <summary>
     /// The wreck model and effects start hidden, before any Start runs.
@@ -36,8 +37,9 @@ public class carHealth : MonoBehaviour {
                 UIhealth.fillAmount -= 0.028f;
                 car3Dhealth.fillAmount -= 0.028f;
 
-                if (UIhealth.fillAmount <= 0 || car3Dhealth.fillAmount<=0)
+                if (!wrecked && (UIhealth.fillAmount <= 0 || car3Dhealth.fillAmount<=0))
                 {
+                    wrecked = true;
                     particleSystem.SetActive(true);
                     chasei.SetActive(false);
                     destructModel.SetActive(true);

@@ -6,6 +6,7 @@ public class coinDestinationMission : MonoBehaviour {
     /// Static, so every coin in the scene adds to one shared count.
     /// </summary>
     static int coinPicked;
+    bool picked;
     void Awake()
     {
         mGameManager = FindObjectOfType<GameManager>();
@@ -52,9 +53,10 @@ public class coinDestinationMission : MonoBehaviour {
         mGameManager.levelComplete();
     }
     void OnTriggerEnter(Collider col) {
-        if (PlayerPositionManager.currentLevel == 4)
+        if (PlayerPositionManager.currentLevel == 4 && !picked)
         {
-            // Counts any trigger entry, whatever collider caused it.
+            // Counts the first trigger entry of each coin, whatever collider caused it.
+            picked = true;
             coinPicked++;
             Debug.Log("coinPicked" + coinPicked);
         }

@@ -17,7 +17,10 @@ public class healthManager : MonoBehaviour {
         {
             // Entering the trigger drains only the screen bar, by 0.09. The 3D bar is unchanged.
             UIhealth.fillAmount -= 0.09f;
-                
+            if (UIhealth.fillAmount <= 0)
+            {
+                mGameManager.levelFailed();
+            }
         }
     }
     void OnCollisionEnter(Collision col) {

@@ -5,9 +5,7 @@ public class lookToPlayer : MonoBehaviour {
     public Transform[] cars;
     // Use this for initialization
     void Start () {
-        player = cars[0];
-        player = cars[1];
-        player = cars[2];
+        player = cars[PlayerPrefs.GetInt("selectedVehicle")];
     }
 	
 	// Update is called once per frame

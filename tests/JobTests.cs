@@ -159,6 +159,13 @@ public class JobTests : SceneTest
         Assert.False(manager.levelFailedPanel.activeSelf);
         Send(obstacle, "OnCollisionEnter", hit);
         Assert.True(manager.levelFailedPanel.activeSelf);
+
+        manager.levelFailedPanel.SetActive(false);
+        obstacle.UIhealth.fillAmount = 0.1f;
+        Send(obstacle, "OnTriggerEnter", player);
+        Assert.False(manager.levelFailedPanel.activeSelf);
+        Send(obstacle, "OnTriggerEnter", player);
+        Assert.True(manager.levelFailedPanel.activeSelf);
     }
 
     [Fact]
@@ -166,7 +173,7 @@ public class JobTests : SceneTest
     {
         PlayerPositionManager.currentLevel = 4;
         var manager = Scenes.Results();
-        var coins = new[] { Scenes.Add<coinDestinationMission>("coin0"), Scenes.Add<coinDestinationMission>("coin1") };
+        var coins = Enumerable.Range(0, 11).Select(i => Scenes.Add<coinDestinationMission>("coin" + i)).ToArray();
         foreach (var coin in coins) coin.gameObject.AddComponent<MapMarker>();
         Engine.RunFrames(1);
         var player = Body("Player");
@@ -174,14 +181,15 @@ public class JobTests : SceneTest
         Engine.RunFrames(1);
         Assert.Null(coins[0].GetComponent<MapMarker>());
         Assert.NotNull(coins[1].GetComponent<MapMarker>());
-        for (int i = 1; i < 9; i++) Send(coins[i % 2], "OnTriggerEnter", player);
+        for (int i = 1; i < 9; i++) Send(coins[i], "OnTriggerEnter", player);
+        Send(coins[0], "OnTriggerEnter", player);
         Engine.RunSeconds(3);
         Assert.False(manager.levelCompletePanel.activeSelf);
-        Send(coins[1], "OnTriggerEnter", player);
+        Send(coins[9], "OnTriggerEnter", player);
         ShowsAfter(2, manager.levelCompletePanel);
 
         manager.levelCompletePanel.SetActive(false);
-        for (int i = 0; i < 9; i++) Send(coins[0], "OnTriggerEnter", player);
+        Send(coins[10], "OnTriggerEnter", player);
         Engine.RunSeconds(3);
         Assert.False(manager.levelCompletePanel.activeSelf);
     }
@@ -302,7 +310,7 @@ public class JobTests : SceneTest
         Near(new Vector3(10 * 0.3420f, 0, 10 + 10 * 0.9397f), box.rccCam.transform.position);
         Near(cars[2].transform.position, follower.transform.position);
         Assert.Equal(cars[2].transform.rotation, follower.transform.rotation);
-        cars[2].transform.position = new Vector3(0, 0, -5);
+        cars[1].transform.position = new Vector3(0, 0, -5);
         Engine.RunFrames(1);
         Near(new Vector3(0, 0, -1), watcher.transform.forward);
     }
