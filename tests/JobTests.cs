@@ -4,11 +4,11 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job of shared/JOBS.md.</summary>
+/// <summary>One test for each thing the game does.</summary>
 public class JobTests : SceneTest
 {
     [Fact]
-    public void J1_StartMenu()
+    public void StartMenu()
     {
         var menu = Scenes.StartMenu();
         Engine.RunFrames(1);
@@ -23,7 +23,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J2_VehiclePicker()
+    public void VehiclePicker()
     {
         Time.timeScale = 0.5f;
         var shop = Scenes.Shop();
@@ -49,7 +49,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J3_ShopScrollArrows()
+    public void ShopScrollArrows()
     {
         var bar = Scenes.Add<Scrollbar>("Scrollbar");
         var arrows = bar.gameObject.AddComponent<arrowhndr>();
@@ -72,7 +72,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J4_SlidingPanel()
+    public void SlidingPanel()
     {
         var mover = Scenes.Add<buttonMover>("mover");
         mover.mAnimator = Scenes.Add<Animator>("panel");
@@ -91,7 +91,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J5_WreckEnemiesToWin()
+    public void WreckEnemiesToWin()
     {
         PlayerPositionManager.currentLevel = 3;
         var (manager, hud, player, enemies) = Scenes.Level(3);
@@ -121,7 +121,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J6_PlayerCarDamage()
+    public void PlayerCarDamage()
     {
         PlayerPositionManager.currentLevel = 1;
         var (manager, _, player, enemies) = Scenes.Level(1);
@@ -140,7 +140,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J7_ObstacleDamage()
+    public void ObstacleDamage()
     {
         var manager = Scenes.Results();
         var obstacle = Scenes.Add<healthManager>("obstacle");
@@ -169,7 +169,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J8_CoinMission()
+    public void CoinMission()
     {
         PlayerPositionManager.currentLevel = 4;
         var manager = Scenes.Results();
@@ -195,7 +195,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J9_SpeedMission()
+    public void SpeedMission()
     {
         PlayerPrefs.SetInt("selectedVehicle", 2);
         var manager = Scenes.Results();
@@ -211,7 +211,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J10_FailingZones()
+    public void FailingZones()
     {
         var manager = Scenes.Results();
         var water = Scenes.Add<waterFailedMission>("water");
@@ -226,7 +226,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J11_Shooting()
+    public void Shooting()
     {
         var bullet = new GameObject("bullet");
         bullet.AddComponent<Rigidbody>();
@@ -262,7 +262,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J12_LevelHud()
+    public void LevelHud()
     {
         string[] totals = { null, null, "1", "3", "5", "6", "7", "8", "9", "10", null };
         for (int level = 0; level <= 10; level++)
@@ -279,7 +279,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J13_CamerasFollow()
+    public void CamerasFollow()
     {
         PlayerPrefs.SetInt("selectedVehicle", 1);
         var cars = new[] { new GameObject("car0"), new GameObject("car1"), new GameObject("car2") };
@@ -316,7 +316,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J14_Gates()
+    public void Gates()
     {
         var anim = Scenes.Add<Animator>("gate");
         var gateIn = Scenes.Add<inTrigger>("in");

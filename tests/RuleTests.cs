@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The branches that the jobs rest on.</summary>
+/// <summary>The branches that the game rests on.</summary>
 public class RuleTests : SceneTest
 {
     [Theory]
