@@ -79,7 +79,6 @@ public class SelectionManager : MonoBehaviour {
 
     public void moveLeft()
     {
-        carIndex--;
         // Wraps left: from 0 it goes to 2, otherwise it steps down by one.
         if (index <= 0)
         {
@@ -90,7 +89,6 @@ public class SelectionManager : MonoBehaviour {
         {
             index--;
         }
-        // carIndex always ends up equal to index, whatever the earlier decrement did.
         carIndex = index;
         showAndHide(index);
         changeDiscription(index);
@@ -101,8 +99,7 @@ public class SelectionManager : MonoBehaviour {
         // Wraps right: from 2 it goes back to 0.
         if (index >= 2)
         {
-            index = -1; 
-            index++;
+            index = 0;
 
         }
           else
